@@ -9,8 +9,6 @@ public class DisableEnable : MonoBehaviour {
     Image image;
     Image[] imagesInChild;
     void Start () {
-        // Any id set in the Inspector is overwritten, so every item unlocks at step 0 only.
-        myID = 0;
         cg = GetComponent<CanvasGroup>();
         image = GetComponent<Image>();
 
@@ -47,9 +45,8 @@ public class DisableEnable : MonoBehaviour {
         if (myID == currentActveItemID) {
             cg.interactable = true;
             cg.blocksRaycasts = true;
-            // Multiplying by white keeps the current colour, so a tint set elsewhere survives.
             if(img)
-                img.color = Color.white* img.color;
+                img.color = Color.white;
         } else {
             cg.blocksRaycasts = false;
             cg.interactable = false;
@@ -59,6 +56,7 @@ public class DisableEnable : MonoBehaviour {
     }
 
     public void ResetAndMakeVisible() {
+        isAlwaysOn = true;
         if (image) {
             UnLockAll(image);
         } else {
@@ -68,8 +66,8 @@ public class DisableEnable : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Sets the CanvasGroup flags without checking isAlwaysOn, but Update relocks the item on the
-    /// next frame unless its id matches.
+    /// Sets the CanvasGroup flags without checking isAlwaysOn; ResetAndMakeVisible sets isAlwaysOn
+    /// so that Update leaves the item unlocked.
     /// </summary>
     void UnLockAll(Image img) {
         cg.interactable = true;

@@ -36,11 +36,11 @@ public class HoverAndRubbing : MonoBehaviour , IEventSystemHandler, IPointerEnte
 		hoverTime
 	}
 	/// <summary>
-	/// Start shows sprtsBar[2], so sprtsBar needs at least three sprites.
+	/// Start shows sprtsBar[0], the empty bar, before any rub.
 	/// </summary>
 	void Start()
 	{
-		bars.sprite = sprtsBar[2];
+		bars.sprite = sprtsBar[0];
 		// Infinity keeps the hover deadline unset until the pointer first enters.
 		myTimer = Mathf.Infinity;
 

@@ -21,7 +21,7 @@ public class RoomManager : MonoBehaviour {
 
     void Start()
     {
-        progress = new bool[10];    // progreess 배열 생성
+        progress = new bool[5];    // progreess 배열 생성
 
         // Only the first category menu starts visible.
         ActiveManagerCat(0);
