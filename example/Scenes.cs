@@ -187,7 +187,7 @@ public static class Scenes
         map.transform.localPosition = new Vector3(1, 0, 0);
         UI<MoveWithMouse>("BackButin", map.transform);
         UI("Sparkles", canvas, typeof(ParticleRenderer), typeof(LayerSetterParticleRenderer));
-        UI<iTweenAnimation>("Fan", canvas);
+        UI<iTweenAnimation>("Fan", canvas, typeof(Image));
         GameObject bird = UI("Bird", canvas, typeof(iTweenPath), typeof(ITweenAnimationProper));
         iTweenPath path = bird.GetComponent<iTweenPath>();
         path.pathName = "Path 1";
