@@ -81,6 +81,8 @@ public static class Program
         if (group) text += (group.blocksRaycasts ? ", takes raycasts" : ", takes no raycast") + (group.interactable ? ", interactable" : ", not interactable");
         Animator animator = go.GetComponent<Animator>();
         if (animator) text += ", animator state " + (animator.state ?? "none");
+        Renderer renderer = go.GetComponent<Renderer>();
+        if (renderer) text += ", sorting layer " + (renderer.sortingLayerName ?? "Default");
         AudioSource source = go.GetComponent<AudioSource>();
         if (source) text += source.isPlaying ? ", playing " + source.clip.name : ", not playing";
         return text;

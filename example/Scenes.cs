@@ -141,6 +141,9 @@ public static class Scenes
         Button("Progress 4", canvas, () => manager.ProgressSetter(4));
         CoolSchoolDrag baloons = UI<CoolSchoolDrag>("Baloons", canvas, typeof(Image), typeof(ITweenAnimationProper));
         baloons.aPointer = Hidden(UI("Baloons Pointer", canvas));
+        baloons.imageToChange = baloons.GetComponent<Image>();
+        baloons.imageToChange.sprite = Art("Baloons");
+        baloons.spriteToChange = Art("Baloons In Hand");
         ITweenAnimationProper bob = baloons.GetComponent<ITweenAnimationProper>();
         bob.toState = new Vector3(1.1f, 1.1f, 1);
         bob.time = 1;

@@ -109,6 +109,9 @@ public class BikeDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         {
             return;
         }
+        // A return still running from the last drop stops, so it does not pull the tool home again.
+        StopAllCoroutines();
+        isStarted = false;
         if (arrayOfPointers.Length != 0)
         {
             SetArrayState(arrayOfPointers, true);
@@ -264,7 +267,9 @@ public class BikeDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
             image.sprite = originalSprite;
         }
         isStarted = false;
-        selfID = null;
+        // Another tool may be dragged by now; its reference stays.
+        if (selfID == this.gameObject)
+            selfID = null;
     }
     /// <summary>
     /// Same return motion, but in local space toward a caller-given position.
@@ -290,7 +295,9 @@ public class BikeDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
             image.sprite = originalSprite;
         }
         isStarted = false;
-        selfID = null;
+        // Another tool may be dragged by now; its reference stays.
+        if (selfID == this.gameObject)
+            selfID = null;
     }
 
     /// <summary>

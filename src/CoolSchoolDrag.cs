@@ -32,10 +32,14 @@ public class CoolSchoolDrag : MonoBehaviour,  IBeginDragHandler, IDragHandler, I
     }
     public void OnBeginDrag(PointerEventData eventData) {
         selfID = gameObject;
+        // A return still running from the last drop stops, so it neither fights this drag nor hides
+        // the pointer; the preview it has not yet undone is not taken for the original sprite.
+        StopAllCoroutines();
         // The preview swap happens only when both are assigned; the matching restore below checks
         // the same pair.
         if(spriteToChange && imageToChange) {
-            initSprite = imageToChange.sprite;
+            if(imageToChange.sprite != spriteToChange)
+                initSprite = imageToChange.sprite;
             imageToChange.sprite = spriteToChange;
             imageToChange.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
         }

@@ -20,8 +20,9 @@ public class CoolSchoolManager : MonoBehaviour {
     private Image[] partOfSelectedCanes;
     void Awake() {
         // Created in Awake so other scripts can write to it from their own Start or click
-        // handlers.
+        // handlers; the unlock step starts over with the level too.
         progress = new bool[6];        
+        DisableEnable.currentActveItemID = 0;
         partOfSelectedCanes = new Image[8];
         manager = this;
     }

@@ -29,9 +29,8 @@ public class MoveWithMouse : MonoBehaviour {
 
 	private void DeltaTracker()
 	{
-		// The object moves every frame once the pointer leaves the press point, even with the
-		// button released.
-		if(Input.mousePosition == downPosition || this.gameObject.name == "BackButin")return;
+		// The object moves every frame while the button is held away from the press point.
+		if(!Input.GetMouseButton(0) || Input.mousePosition == downPosition || this.gameObject.name == "BackButin")return;
 		Debug.Log("Callldfdf");
 			// The offset is a fraction of the screen size: 480 px on a 1920-wide screen gives
 			// 0.25, times speed per second.

@@ -26,9 +26,11 @@ public class iTweenAnimation : MonoBehaviour {
     public Vector3 rotationTo;
 
     public bool returnRotation;
+    bool started;
 
     void Start()
     {
+        started = true;
         switch (animType)
         {
             // 회전
@@ -140,8 +142,10 @@ public class iTweenAnimation : MonoBehaviour {
     }
     void OnEnable()
     {
-        // Restarts the chosen animation on every enable, pairing with the Stop in OnDisable.
-        Start();
+        // Restarts the chosen animation on every later enable, pairing with the Stop in OnDisable;
+        // Unity calls Start itself after the first.
+        if (started)
+            Start();
     }
 
 }

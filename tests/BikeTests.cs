@@ -34,6 +34,12 @@ public class BikeTests
         Assert.Null(Host.Find("Dirt 1 Pointer"));
         for (int i = 2; i <= 6; i++) Play.Enter("Dirt " + i, 4);
         Assert.Equal(2, BikeDrag.currentActveItemID);
+        // The sponge, taken up while the brush still goes home, is the tool the stains see.
+        Play.Release();
+        Play.Grab("Sponge");
+        Play.Wait(1.1f);
+        Play.Enter("Stain 1");
+        Assert.True(Play.Active("Stain 1 Foam"));
     }
 
     [Fact]
@@ -107,6 +113,16 @@ public class BikeTests
         Assert.False(Play.Active("Dirt 1 Pointer"));
         Play.Wait(1.1f);
         Assert.Equal(new Vector3(100, 100, 0), Play.Find("Brush").transform.position);
+        // Taken back before it is home, it stays in hand and is still the dragged tool.
+        Play.Grab("Brush");
+        Host.MoveMouse(900, 700);
+        Play.Release();
+        Play.Wait(0.5f);
+        Play.Grab("Brush");
+        Host.MoveMouse(900, 700);
+        Play.Wait(1.1f);
+        Assert.Equal(new Vector3(900, 700, 0), Play.Find("Brush").transform.position);
+        Assert.Same(Play.Find("Brush"), BikeDrag.selfID);
     }
 
     [Fact]

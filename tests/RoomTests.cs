@@ -25,7 +25,7 @@ public class RoomTests
         GameObject[] effects = Host.objects.Where(go => go.name == "Touch Effect(Clone)").ToArray();
         Assert.Equal(new[] { Play.Find("Lamp Left").transform.position, Play.Find("Lamp Right").transform.position },
             effects.Select(go => go.transform.position));
-        Assert.All(effects, go => Assert.Equal(8, go.GetComponent<Renderer>().sortingLayerID));
+        Assert.All(effects, go => Assert.Equal("AboveAll", go.GetComponent<Renderer>().sortingLayerName));
     }
 
     [Fact]
@@ -34,11 +34,11 @@ public class RoomTests
         Play.Load("room");
         Assert.Equal("K1 C", Play.Get<Animator>("Kit").state);
         Assert.True(Play.Click("Room Button"));
-        Assert.Equal(8, Play.Get<ParticleRenderer>("Sparkles").sortingLayerID);
+        Assert.Equal("AboveAll", Play.Get<ParticleRenderer>("Sparkles").sortingLayerName);
     }
 
     [Fact]
-    public void TheMapPansWithTheMouseWithinItsClampAndBackButinClosesIt()
+    public void TheMapPansWithTheHeldMouseWithinItsClampAndBackButinClosesIt()
     {
         Play.Load("room");
         Host.MoveMouse(960, 540);
@@ -49,6 +49,11 @@ public class RoomTests
         float x = Play.Find("Map").transform.localPosition.x;
         Assert.InRange(x, 1.3f, 1.7f);
         Play.Wait(5);
+        Assert.Equal(3.5f, Play.Find("Map").transform.localPosition.x);
+        // Let go, it stays where it is.
+        Play.Release();
+        Host.MoveMouse(0, 0);
+        Play.Wait(0.5f);
         Assert.Equal(3.5f, Play.Find("Map").transform.localPosition.x);
         Assert.True(Play.Click("BackButin"));
         Assert.False(Play.Active("Map"));

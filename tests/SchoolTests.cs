@@ -4,10 +4,8 @@ using Xunit;
 
 public class SchoolTests
 {
-    // The unlock step is shared by the level's items and outlives a scene, so it starts at 0.
     static void Load()
     {
-        DisableEnable.currentActveItemID = 0;
         Play.Load("school");
     }
 
@@ -22,6 +20,9 @@ public class SchoolTests
         Assert.Equal(Color.white, Play.Get<Image>("Pick Cane 2").color);
         Assert.True(Host.TakesRaycast(Play.Find("Pick Cane 2")));
         Assert.False(Host.TakesRaycast(Play.Find("Pick Cane 1")));
+        // Played again, the level starts over at the first character.
+        Load();
+        Assert.True(Play.Click("Pick Cane 1"));
     }
 
     [Fact]
@@ -65,6 +66,7 @@ public class SchoolTests
         Load();
         Assert.True(Play.Grab("Baloons"));
         Assert.True(Play.Active("Baloons Pointer"));
+        Assert.Equal("Baloons In Hand", Play.SpriteOf("Baloons"));
         Play.Enter("Baloon Spot");
         Assert.True(CoolSchoolManager.progress[5]);
         Assert.True(Play.Active("Baloon"));
@@ -73,6 +75,17 @@ public class SchoolTests
         Play.Wait(1.1f);
         Assert.True(Play.Get<Image>("Baloons").enabled);
         Assert.False(Play.Active("Baloons Pointer"));
+        Assert.Equal("Baloons", Play.SpriteOf("Baloons"));
+        // Taken back while they still go home, they keep their pointer, then their own sprite.
+        Play.Grab("Baloons");
+        Play.Release();
+        Play.Wait(0.2f);
+        Play.Grab("Baloons");
+        Play.Wait(0.5f);
+        Assert.True(Play.Active("Baloons Pointer"));
+        Play.Release();
+        Play.Wait(0.6f);
+        Assert.Equal("Baloons", Play.SpriteOf("Baloons"));
     }
 
     [Fact]

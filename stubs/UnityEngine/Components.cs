@@ -40,7 +40,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public int sortingLayerID;
+        public string sortingLayerName;
     }
 
     public class ParticleRenderer : Renderer

@@ -78,9 +78,10 @@ namespace UnityEngine
             return objects.FirstOrDefault(go => go.name == name);
         }
 
+        /// <summary>The button goes down this frame and stays held until Release.</summary>
         public static void PressMouse()
         {
-            Input.mouseDown = true;
+            Input.mouseDown = Input.mouseHeld = true;
         }
 
         /// <summary>Moves the mouse; a grabbed object gets OnDrag.</summary>
@@ -108,9 +109,10 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Ends the drag on the grabbed object, whether or not it still takes a raycast.</summary>
+        /// <summary>Lets the button up and ends the drag on the grabbed object, whether or not it still takes a raycast.</summary>
         public static void Release()
         {
+            Input.mouseHeld = false;
             if (dragged) Send<IEndDragHandler>(dragged, h => h.OnEndDrag(new PointerEventData()), false);
             dragged = null;
         }

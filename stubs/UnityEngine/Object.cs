@@ -148,6 +148,11 @@ namespace UnityEngine
             Host.StopCoroutines(this, methodName);
         }
 
+        public void StopAllCoroutines()
+        {
+            Host.StopCoroutines(this, null);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);

@@ -1,9 +1,8 @@
 // Stand-in for the Unity engine's runtime services that the game's scripts call (Time, Input,
-// Screen, Camera, Debug, PlayerPrefs, LayerMask, WaitForSeconds, RectTransformUtility and the
+// Screen, Camera, Debug, PlayerPrefs, WaitForSeconds, RectTransformUtility and the
 // inspector attributes), not Unity itself. Host drives Time and Input.
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -15,12 +14,17 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static bool mouseDown;
+        internal static bool mouseDown, mouseHeld;
         public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetMouseButtonDown(int button)
         {
             return button == 0 && mouseDown;
+        }
+
+        public static bool GetMouseButton(int button)
+        {
+            return button == 0 && mouseHeld;
         }
     }
 
@@ -60,19 +64,6 @@ namespace UnityEngine
 
         public static void Save()
         {
-        }
-    }
-
-    public static class LayerMask
-    {
-        /// <summary>The index of the name in the project's layers list (ProjectSettings/TagManager.asset), or -1.</summary>
-        public static int NameToLayer(string layerName)
-        {
-            string[] lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "TagManager.asset"));
-            int first = Array.FindIndex(lines, line => line.Trim() == "layers:") + 1;
-            for (int i = first; first > 0 && i < lines.Length && lines[i].TrimStart().StartsWith("-"); i++)
-                if (lines[i].Trim().TrimStart('-').Trim() == layerName) return i - first;
-            return -1;
         }
     }
 
