@@ -115,7 +115,6 @@ public class BikeTests
         Assert.Equal(new Vector3(100, 100, 0), Play.Find("Brush").transform.position);
         // Taken back before it is home, it stays in hand and is still the dragged tool.
         Play.Grab("Brush");
-        Host.MoveMouse(900, 700);
         Play.Release();
         Play.Wait(0.5f);
         Play.Grab("Brush");

@@ -4,15 +4,10 @@ using Xunit;
 
 public class SchoolTests
 {
-    static void Load()
-    {
-        Play.Load("school");
-    }
-
     [Fact]
     public void ChoosingACharacterShowsItInThePopUpAndUnlocksTheNextInFullColour()
     {
-        Load();
+        Play.Load("school");
         Assert.False(Play.Click("Pick Cane 2"));
         Assert.True(Play.Click("Pick Cane 1"));
         Assert.True(Play.Active("Cane PopUp"));
@@ -21,14 +16,14 @@ public class SchoolTests
         Assert.True(Host.TakesRaycast(Play.Find("Pick Cane 2")));
         Assert.False(Host.TakesRaycast(Play.Find("Pick Cane 1")));
         // Played again, the level starts over at the first character.
-        Load();
+        Play.Load("school");
         Assert.True(Play.Click("Pick Cane 1"));
     }
 
     [Fact]
     public void DressingTheHandsSetsBothHandsThePreviewAndTheCharactersProgress()
     {
-        Load();
+        Play.Load("school");
         Play.Click("Pick Cane 1");
         Assert.True(Play.Click("Hands 2"));
         Assert.Equal("Hands 2", Play.SpriteOf("Hand R"));
@@ -41,7 +36,7 @@ public class SchoolTests
     [Fact]
     public void TheTabsSwitchMenusAndTheBoardFlyerAndPaintButtonsMakeTheFlyer()
     {
-        Load();
+        Play.Load("school");
         Play.Click("Pick Cane 1");
         Play.Click("Tab 2");
         Assert.False(Play.Active("Parts Menu"));
@@ -63,7 +58,7 @@ public class SchoolTests
     [Fact]
     public void DroppingTheBaloonsShowsTheBaloonAndTheyComeBack()
     {
-        Load();
+        Play.Load("school");
         Assert.True(Play.Grab("Baloons"));
         Assert.True(Play.Active("Baloons Pointer"));
         Assert.Equal("Baloons In Hand", Play.SpriteOf("Baloons"));
@@ -91,7 +86,7 @@ public class SchoolTests
     [Fact]
     public void TheLevelCompletesAfterAllSixTasks()
     {
-        Load();
+        Play.Load("school");
         for (int i = 1; i <= 3; i++)
         {
             Play.Click("Pick Cane " + i);
