@@ -8,7 +8,7 @@ public class BikeDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 {
     public static GameObject selfID;
     public BikeLevelManager blm;
-    public UnityEngine.Sprite spriteToChange;
+    public Sprite spriteToChange;
     public GameObject pointerControlledAssociated;
     public GameObject gameObjectToChange;
     public GameObject lvlComplete;
@@ -18,7 +18,7 @@ public class BikeDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     private CanvasGroup cg;
     Image image;
     Image[] imagesInChild;
-    UnityEngine.Sprite originalSprite;
+    Sprite originalSprite;
     ITweenAnimationProper iTAnim;
     public bool isStarted, pointerControlled, isAlwaysOn;
     public GameObject[] arrayOfPointers;

@@ -93,7 +93,7 @@ public class BikeDropHover : MonoBehaviour, IPointerEnterHandler
 
     void DuplicateImage(Image img)
     {
-        UnityEngine.Sprite tempSp = img.sprite;
+        Sprite tempSp = img.sprite;
         if (tempSp)
         {
             GetComponent<Image>().sprite = tempSp;

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public class HoverAndRubbing : MonoBehaviour , IEventSystemHandler, IPointerEnterHandler, IPointerExitHandler
+public class HoverAndRubbing : MonoBehaviour , IPointerEnterHandler, IPointerExitHandler
 {
 
 	public int iterations;
@@ -211,7 +211,7 @@ public class HoverAndRubbing : MonoBehaviour , IEventSystemHandler, IPointerEnte
 		// Clamping stops extra rubs from overshooting. With iterations 4 and 3 sprites, 2 rubs
 		// gives floor(3 × 0.5) = 1, and 4 rubs gives 3, clamped to 2.
 		hasRubs = Mathf.Clamp (hasRubs, 0, iterations);
-		float formula = (float)((float)hasRubs / (float)iterations);
+		float formula = (float)hasRubs / iterations;
 		int fornum = (int)Mathf.Floor (sprtsBar.Length * formula);
 		return Mathf.Clamp (fornum, 0, sprtsBar.Length-1);
 	}
