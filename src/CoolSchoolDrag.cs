@@ -52,11 +52,11 @@ public class CoolSchoolDrag : MonoBehaviour,  IBeginDragHandler, IDragHandler, I
         SetDragPosition();
     }
     void SetDragPosition() {
-        Vector3 glodalMousePos;
+        Vector3 globalMousePos;
         // Converts the pointer into the parent's plane; if the point misses that plane the object
         // keeps its last position.
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(trRect.parent as RectTransform, Input.mousePosition, Camera.main, out glodalMousePos)) {
-            trRect.position = glodalMousePos;
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(trRect.parent as RectTransform, Input.mousePosition, Camera.main, out globalMousePos)) {
+            trRect.position = globalMousePos;
         }
     }
 

@@ -50,7 +50,7 @@ public class CoolSchoolManager : MonoBehaviour {
     public void CaneButtonClicked(Image img) {
         // Advances the unlock step, which DisableEnable compares against each item's id.
         DisableEnable.currentActveItemID++;
-        ChoosePartsOdCane(img);
+        ChoosePartsOfCane(img);
         caneClickedSprite = img.sprite;
         popUpCane.gameObject.SetActive(true);
         // Index 3 is the character's base image, shown in the popup.
@@ -62,7 +62,7 @@ public class CoolSchoolManager : MonoBehaviour {
     public void ProgressSetter(int ii) {
         progress[ii] = true;
     }
-    void ChoosePartsOdCane(Image img) {
+    void ChoosePartsOfCane(Image img) {
         Transform prnt = img.transform.parent;
         // Each character must have children with exactly these names, otherwise Find returns null
         // and this throws. The slot order is what inexOfPart refers to.

@@ -211,9 +211,9 @@ public class HoverAndRubbing : MonoBehaviour , IPointerEnterHandler, IPointerExi
 		// Clamping stops extra rubs from overshooting. With iterations 4 and 3 sprites, 2 rubs
 		// gives floor(3 × 0.5) = 1, and 4 rubs gives 3, clamped to 2.
 		hasRubs = Mathf.Clamp (hasRubs, 0, iterations);
-		float formula = (float)hasRubs / iterations;
-		int fornum = (int)Mathf.Floor (sprtsBar.Length * formula);
-		return Mathf.Clamp (fornum, 0, sprtsBar.Length-1);
+		float rubbedShare = (float)hasRubs / iterations;
+		int spriteIndex = (int)Mathf.Floor (sprtsBar.Length * rubbedShare);
+		return Mathf.Clamp (spriteIndex, 0, sprtsBar.Length-1);
 	}
 
 	private void PurposeComplete()

@@ -34,13 +34,13 @@ public class MoveWithMouse : MonoBehaviour {
 		Debug.Log("Callldfdf");
 			// The offset is a fraction of the screen size: 480 px on a 1920-wide screen gives
 			// 0.25, times speed per second.
-			float formula = Input.mousePosition.x - downPosition.x ;
-			formula /= Screen.width;
-			float formula2 = Input.mousePosition.y - downPosition.y;
-			formula2 /= Screen.height;
+			float offsetX = Input.mousePosition.x - downPosition.x ;
+			offsetX /= Screen.width;
+			float offsetY = Input.mousePosition.y - downPosition.y;
+			offsetY /= Screen.height;
 			Vector3 transPos = transform.position;
-		    float xnew = transPos.x + (formula * speed * Time.deltaTime);		
-			float ynew = transPos.y + (formula2 * speed * Time.deltaTime);
+		    float xnew = transPos.x + (offsetX * speed * Time.deltaTime);		
+			float ynew = transPos.y + (offsetY * speed * Time.deltaTime);
 			transform.position = new Vector3(xnew, ynew, 90f);
 		    // Clamped in local space after the world move, and local z is reset to 0.
 		    xnew = Mathf.Clamp(transform.localPosition.x, 0.4f, 3.5f);
